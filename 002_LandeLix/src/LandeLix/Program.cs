@@ -1,0 +1,17 @@
+using System.ServiceProcess;
+
+namespace LandeLix
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        static void Main()
+        {
+
+            ServiceBase.Run(new Service());
+
+        }
+    }
+}

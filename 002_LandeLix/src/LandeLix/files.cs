@@ -1,0 +1,281 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Runtime.Serialization.Formatters.Binary;  //namespace for serialization-deserializtion
+    
+namespace LandeLix
+{
+    [Serializable]
+    class files
+    {
+        private string username;
+        private string password;
+        private string url;
+        private string auto_login;
+        public string Dname;
+        public string ipad;
+        public string modeln;
+        public string stime;
+        public string msg;
+        public string setting_apply;
+        public string ttime;
+        public string get_domain;
+        public static bool login_flg = false;
+        public static string Login_User = "";
+        public string Domain
+        {
+            get { return get_domain; }
+            set { get_domain = value; }
+        }
+        
+        public string site_Url
+        {
+            get { return url; }
+            set { url = value; }
+        }
+
+        public string Uname
+        {
+            get
+            {
+                return username;
+            }
+            set
+            {
+                username = value;
+            }
+        }
+
+        public string Pwd
+        {
+            get
+            {
+                return password;
+            }
+            set
+            {
+                password = value;
+            }
+        }
+
+        public string autologin
+        {
+            get
+            {
+                return auto_login;
+            }
+            set
+            {
+                auto_login = value;
+            }
+        }
+
+        public string Device
+        {
+            get
+            {
+                return Dname;
+            }
+            set
+            {
+                Dname = value;
+            }
+        }
+
+        public string ipadd
+        {
+            get
+            {
+                return ipad;
+            }
+            set
+            {
+                ipad = value;
+            }
+        }
+
+        public string modelname
+        {
+            get
+            {
+                return modeln;
+            }
+            set
+            {
+                modeln = value;
+            }
+        }
+
+        public string scantime
+        {
+            get
+            {
+                return stime;
+            }
+            set
+            {
+                stime = value;
+            }
+        }
+
+        public string messagee
+        {
+            get
+            {
+                return msg;
+            }
+            set
+            {
+                msg = value;
+            }
+        }
+
+        public string schedule_time
+        {
+            get
+            {
+                return ttime;
+            }
+            set
+            {
+                ttime = value;
+            }
+        }
+
+        public string setting_app
+        {
+            get
+            {
+                return setting_apply;
+            }
+            set
+            {
+                setting_apply = value;
+            }
+        }
+
+        public void Create_file(string Uname,string Pass,string url,string auto_login,string get_domain)
+        {
+            try
+            {
+                FileInfo fileInf = new FileInfo(Application.StartupPath + "\\Files\\Credentials.dat");
+
+                if (fileInf.Exists)
+                {
+                    FileStream obj = new FileStream(Application.StartupPath + "\\Files\\Credentials.dat", FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                    StreamWriter objStreamWr = new StreamWriter(obj);
+                    BinaryFormatter binaryWriter = new BinaryFormatter();
+                    files file = new files();
+                    file.site_Url = url;
+                    file.Uname = Uname;
+                    file.Pwd = Pass;
+                    file.Domain = get_domain;
+                    file.autologin = auto_login;
+                    binaryWriter.Serialize(obj, file);
+                    objStreamWr.Close();
+                    obj.Close();
+                }
+                else
+                {
+                    FileStream fileStr = new FileStream(Application.StartupPath + "\\Files\\Credentials.dat", FileMode.CreateNew, FileAccess.ReadWrite);
+                    StreamWriter streamWriter = new StreamWriter(fileStr);
+                    BinaryFormatter strBinaryWriter = new BinaryFormatter();
+                    files strFile = new files();
+                    strFile.site_Url = url;
+                    strFile.Uname = Uname;
+                    strFile.Pwd = Pass;
+                    strFile.Domain = get_domain;
+                    strFile.autologin = auto_login;
+                    strBinaryWriter.Serialize(fileStr, strFile);
+                    streamWriter.Close();
+                    fileStr.Close();
+                }
+            }
+            catch (FileNotFoundException)
+            {
+            
+            }
+        }
+
+        public void Create_device_file(string Dname,string ip,string modeln,string stime)
+        {
+            try
+            {
+                FileInfo fileInf = new FileInfo(Application.StartupPath + "\\Files\\device.dat");
+
+                if (fileInf.Exists)
+                {
+                    FileStream obj = new FileStream(Application.StartupPath + "\\Files\\device.dat", FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                    StreamWriter objStreamWr = new StreamWriter(obj);
+                    BinaryFormatter binaryWriter = new BinaryFormatter();
+                    files file = new files();
+                    file.Device = Dname;
+                    file.ipadd = ip;
+                    file.modelname = modeln;
+                    file.scantime = stime;
+                    binaryWriter.Serialize(obj, file);
+                    objStreamWr.Close();
+                    obj.Close();
+                }
+                else
+                {
+                    FileStream fileStr = new FileStream(Application.StartupPath + "\\Files\\device.dat", FileMode.CreateNew, FileAccess.ReadWrite);
+                    StreamWriter streamWriter = new StreamWriter(fileStr);
+                    BinaryFormatter strBinaryWriter = new BinaryFormatter();
+                    files strFile = new files();
+                    strFile.Device = Dname;
+                    strFile.ipadd = ip;
+                    strFile.modelname = modeln;
+                    strFile.scantime = stime;
+                    strBinaryWriter.Serialize(fileStr, strFile);
+                    streamWriter.Close();
+                    fileStr.Close();
+                }
+            }
+            catch (FileNotFoundException)
+            {
+
+            }
+        }
+
+        public void Create_schedule_file(string msg, string ttime, string setting_apply)
+        {
+            try
+            {
+                FileInfo fileInf = new FileInfo(Application.StartupPath + "\\Files\\schedule.dat");
+
+                if (fileInf.Exists)
+                {
+                    FileStream obj = new FileStream(Application.StartupPath + "\\Files\\schedule.dat", FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                    StreamWriter objStreamWr = new StreamWriter(obj);
+                    BinaryFormatter binaryWriter = new BinaryFormatter();
+                    files file = new files();
+                    file.messagee = msg;
+                    file.schedule_time = ttime;
+                    file.setting_app = setting_apply;
+                    binaryWriter.Serialize(obj, file);
+                    objStreamWr.Close();
+                    obj.Close();
+                }
+                else
+                {
+                    FileStream fileStr = new FileStream(Application.StartupPath + "\\Files\\schedule.dat", FileMode.CreateNew, FileAccess.ReadWrite);
+                    StreamWriter streamWriter = new StreamWriter(fileStr);
+                    BinaryFormatter strBinaryWriter = new BinaryFormatter();
+                    files strFile = new files();
+                    strFile.messagee = msg;
+                    strFile.schedule_time = ttime;
+                    strFile.setting_app = setting_apply;
+                    strBinaryWriter.Serialize(fileStr, strFile);
+                    streamWriter.Close();
+                    fileStr.Close();
+                }
+            }
+
+            catch (FileNotFoundException)
+            {
+
+            }
+        }
+    }
+}
