@@ -3,10 +3,10 @@ using System.IO;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;  //namespace for serialization-deserializtion
     
-namespace LandeLix
+namespace AlbeRel
 {
     [Serializable]
-    class files
+    public class login
     {
         private string username;
         private string password;
@@ -20,6 +20,8 @@ namespace LandeLix
         public string setting_apply;
         public string ttime;
         public string get_domain;
+        private string registration_key;
+        private string store_filename;
         public static bool login_flg = false;
         public static string Login_User = "";
         public string Domain
@@ -28,6 +30,18 @@ namespace LandeLix
             set { get_domain = value; }
         }
         
+        public string reg_key
+        {
+            get { return registration_key; }
+            set { registration_key = value; }
+        }
+
+        public string storefilename
+        {
+            get { return store_filename; }
+            set { store_filename = value; }
+        }
+
         public string site_Url
         {
             get { return url; }
@@ -130,6 +144,18 @@ namespace LandeLix
             }
         }
 
+        public string date_flag
+        {
+            get
+            {
+                return msg;
+            }
+            set
+            {
+                msg = value;
+            }
+        }
+
         public string schedule_time
         {
             get
@@ -154,7 +180,7 @@ namespace LandeLix
             }
         }
 
-        public void Create_file(string Uname,string Pass,string url,string auto_login,string get_domain)
+        public void Create_file(string Uname,string Pass,string url,string auto_login,string reg_key,string get_domain)
         {
             try
             {
@@ -165,12 +191,13 @@ namespace LandeLix
                     FileStream obj = new FileStream(Application.StartupPath + "\\Files\\Credentials.dat", FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     StreamWriter objStreamWr = new StreamWriter(obj);
                     BinaryFormatter binaryWriter = new BinaryFormatter();
-                    files file = new files();
+                    login file = new login();
                     file.site_Url = url;
                     file.Uname = Uname;
                     file.Pwd = Pass;
                     file.Domain = get_domain;
                     file.autologin = auto_login;
+                    file.reg_key = reg_key;
                     binaryWriter.Serialize(obj, file);
                     objStreamWr.Close();
                     obj.Close();
@@ -180,12 +207,13 @@ namespace LandeLix
                     FileStream fileStr = new FileStream(Application.StartupPath + "\\Files\\Credentials.dat", FileMode.CreateNew, FileAccess.ReadWrite);
                     StreamWriter streamWriter = new StreamWriter(fileStr);
                     BinaryFormatter strBinaryWriter = new BinaryFormatter();
-                    files strFile = new files();
+                    login strFile = new login();
                     strFile.site_Url = url;
                     strFile.Uname = Uname;
                     strFile.Pwd = Pass;
                     strFile.Domain = get_domain;
                     strFile.autologin = auto_login;
+                    strFile.reg_key = reg_key;
                     strBinaryWriter.Serialize(fileStr, strFile);
                     streamWriter.Close();
                     fileStr.Close();
@@ -197,7 +225,7 @@ namespace LandeLix
             }
         }
 
-        public void Create_device_file(string Dname,string ip,string modeln,string stime)
+        public void Create_device_file(string Dname,string ip,string modeln,string stime,string storefilename)
         {
             try
             {
@@ -208,11 +236,12 @@ namespace LandeLix
                     FileStream obj = new FileStream(Application.StartupPath + "\\Files\\device.dat", FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     StreamWriter objStreamWr = new StreamWriter(obj);
                     BinaryFormatter binaryWriter = new BinaryFormatter();
-                    files file = new files();
+                    login file = new login();
                     file.Device = Dname;
                     file.ipadd = ip;
                     file.modelname = modeln;
                     file.scantime = stime;
+                    file.storefilename = storefilename;
                     binaryWriter.Serialize(obj, file);
                     objStreamWr.Close();
                     obj.Close();
@@ -222,11 +251,12 @@ namespace LandeLix
                     FileStream fileStr = new FileStream(Application.StartupPath + "\\Files\\device.dat", FileMode.CreateNew, FileAccess.ReadWrite);
                     StreamWriter streamWriter = new StreamWriter(fileStr);
                     BinaryFormatter strBinaryWriter = new BinaryFormatter();
-                    files strFile = new files();
+                    login strFile = new login();
                     strFile.Device = Dname;
                     strFile.ipadd = ip;
                     strFile.modelname = modeln;
                     strFile.scantime = stime;
+                    strFile.storefilename = storefilename;
                     strBinaryWriter.Serialize(fileStr, strFile);
                     streamWriter.Close();
                     fileStr.Close();
@@ -238,7 +268,45 @@ namespace LandeLix
             }
         }
 
-        public void Create_schedule_file(string msg, string ttime, string setting_apply)
+        public void Create_file_service(string Uname, string Pass, string url, string auto_login, string reg_key, string get_domain)
+        {
+            login file = new login();
+            file.site_Url = url;
+            file.Uname = Uname;
+            file.Pwd = Pass;
+            file.Domain = get_domain;
+            file.autologin = auto_login;
+            file.reg_key = reg_key;
+            Write_service_file("Credentials_service.dat", file);
+        }
+
+        public void Create_device_file_service(string Dname, string ip, string modeln, string stime, string storefilename)
+        {
+            login file = new login();
+            file.Device = Dname;
+            file.ipadd = ip;
+            file.modelname = modeln;
+            file.scantime = stime;
+            file.storefilename = storefilename;
+            Write_service_file("device_service.dat", file);
+        }
+
+        private void Write_service_file(string name, login file)
+        {
+            try
+            {
+                FileStream fileStr = new FileStream(Application.StartupPath + "\\Files\\" + name, FileMode.Create, FileAccess.ReadWrite);
+                BinaryFormatter binaryWriter = new BinaryFormatter();
+                binaryWriter.Serialize(fileStr, file);
+                fileStr.Close();
+            }
+            catch (FileNotFoundException)
+            {
+
+            }
+        }
+
+        public void Create_schedule_file(string msg, int ttime, string setting_apply)
         {
             try
             {
@@ -249,9 +317,9 @@ namespace LandeLix
                     FileStream obj = new FileStream(Application.StartupPath + "\\Files\\schedule.dat", FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     StreamWriter objStreamWr = new StreamWriter(obj);
                     BinaryFormatter binaryWriter = new BinaryFormatter();
-                    files file = new files();
+                    login file = new login();
                     file.messagee = msg;
-                    file.schedule_time = ttime;
+                    file.schedule_time = ttime.ToString("00");
                     file.setting_app = setting_apply;
                     binaryWriter.Serialize(obj, file);
                     objStreamWr.Close();
@@ -262,9 +330,9 @@ namespace LandeLix
                     FileStream fileStr = new FileStream(Application.StartupPath + "\\Files\\schedule.dat", FileMode.CreateNew, FileAccess.ReadWrite);
                     StreamWriter streamWriter = new StreamWriter(fileStr);
                     BinaryFormatter strBinaryWriter = new BinaryFormatter();
-                    files strFile = new files();
+                    login strFile = new login();
                     strFile.messagee = msg;
-                    strFile.schedule_time = ttime;
+                    strFile.schedule_time = ttime.ToString("00");
                     strFile.setting_app = setting_apply;
                     strBinaryWriter.Serialize(fileStr, strFile);
                     streamWriter.Close();

@@ -1,9 +1,10 @@
 using System.Linq;
 using System;
 using System.Management;
-namespace LandeLix
+using System.Globalization;
+namespace AlbeRel
 {
-    class Hardwaresoftware
+    public class HardwareInfo
     {
         /// <summary>
         /// Joins the VolumeSerialNumber of every logical disk, in WMI enumeration order, with no
@@ -50,14 +51,13 @@ namespace LandeLix
             return MACAddress;
         }
         /// <summary>
-        /// Appends a &lt;USB&gt; element to xmldata, holding one &lt;group&gt; per
-        /// Win32_USBController instance, and returns the extended string. The caller passes in the
-        /// document built so far and must keep the returned value. If there are no controllers, it
-        /// still appends an empty &lt;USB&gt;&lt;/USB&gt;.
+        /// Builds a &lt;USB&gt; element holding one &lt;group&gt; per Win32_USBController
+        /// instance, and returns it. If there are no controllers, it still returns an empty
+        /// &lt;USB&gt;&lt;/USB&gt;.
         /// </summary>
-        public static string USBInfo(string domain_value, string item_staff_data, DateTime dt, string userurl, string user, string pass, string MACAddress, string xmldata)
+        public static string USBInfo()
         {
-            xmldata = xmldata + "<USB>";
+            string xmldata = "<USB>";
             // The separators are quoted so they stay literal. Without the quotes, ':' would become
             // the current culture's time separator, while quoted the output keeps one fixed shape,
             // such as "yyyy-MM-dd HH:mm:ss" in 24-hour time.
@@ -205,13 +205,13 @@ namespace LandeLix
             return xmldata;
         }
         /// <summary>
-        /// Appends a &lt;harddisk&gt; element with one &lt;group&gt; per Win32_DiskDrive instance
-        /// and returns the extended xmldata. Only model, serial number and the capacity element end
+        /// Builds a &lt;harddisk&gt; element with one &lt;group&gt; per Win32_DiskDrive instance
+        /// and returns it. Only model, serial number and the capacity element end
         /// up in each group.
         /// </summary>
-        public static string DiskdriveInfo(string domain_value, string item_staff_data, DateTime dt, string userurl, string user, string pass, string MACAddress, string xmldata)
+        public static string DiskdriveInfo()
         {
-            xmldata = xmldata + "<harddisk>";
+            string xmldata = "<harddisk>";
             string timenow = DateTime.Now.ToString("yyyy'-'MM'-'dd' 'HH':'mm':'ss");
 
             // These are declared once for all disks and never cleared. A disk that lacks a
@@ -360,12 +360,13 @@ namespace LandeLix
                                 }
                             }
 
-                            // Size is the raw byte count as text, for example "500105249280".
+                            // Size is the byte count, for example "500105249280", written in
+                            // gigabytes with one decimal and "G": "465.8G".
                             if (p.Name == "Size")
                             {
                                 if (p.Value.ToString() != "")
                                 {
-                                    hd_capacity = p.Value.ToString();
+                                    hd_capacity = (Convert.ToDouble(p.Value.ToString(), CultureInfo.InvariantCulture) / 1024 / 1024 / 1024).ToString("0.0", CultureInfo.InvariantCulture) + "G";
                                 }
                             }
 
@@ -384,7 +385,7 @@ namespace LandeLix
                     xmldata = xmldata + "<group>" +
                 "<hd_model>" + hd_model + "</hd_model>" +
                 "<hd_serialno>" + hd_serialno + "</hd_serialno>" +
-                "<hd_capacity>465.8G</hd_capacity>" +
+                "<hd_capacity>" + hd_capacity + "</hd_capacity>" +
                 "</group>";
 
 
@@ -399,8 +400,7 @@ namespace LandeLix
         }
         /// <summary>
         /// Builds a standalone &lt;processors&gt; element with one &lt;group&gt; per
-        /// Win32_Processor instance. Unlike the other collectors, it takes no input document and
-        /// starts from an empty string.
+        /// Win32_Processor instance. It takes no input document.
         /// </summary>
         public static string processor()
         {
@@ -651,12 +651,12 @@ namespace LandeLix
             return xmldata;
         }
         /// <summary>
-        /// Appends a &lt;keyboard&gt; element with one &lt;group&gt; per Win32_Keyboard instance
-        /// and returns the extended xmldata. If no keyboard is found, the element is empty.
+        /// Builds a &lt;keyboard&gt; element with one &lt;group&gt; per Win32_Keyboard instance
+        /// and returns it. If no keyboard is found, the element is empty.
         /// </summary>
-        public static string keyboard(string domain_value, string item_staff_data, DateTime dt, string userurl, string user, string pass, string MACAddress, string xmldata)
+        public static string keyboard()
         {
-            xmldata = xmldata + "<keyboard>";
+            string xmldata = "<keyboard>";
 
             string timenow = DateTime.Now.ToString("yyyy'-'MM'-'dd' 'HH':'mm':'ss");
 
@@ -797,13 +797,13 @@ namespace LandeLix
             return xmldata;
         }
         /// <summary>
-        /// Appends a &lt;networkadapter&gt; element with one &lt;group&gt; per Win32_NetworkAdapter
-        /// instance and returns the extended xmldata. Win32_NetworkAdapter also lists virtual and
+        /// Builds a &lt;networkadapter&gt; element with one &lt;group&gt; per Win32_NetworkAdapter
+        /// instance and returns it. Win32_NetworkAdapter also lists virtual and
         /// disconnected adapters, so there can be more groups than physical cards.
         /// </summary>
-        public static string NetworkAdapter(string domain_value, string item_staff_data, DateTime dt, string userurl, string user, string pass, string MACAddress, string xmldata)
+        public static string NetworkAdapter(string ipad)
         {
-            xmldata = xmldata + "<networkadapter>";
+            string xmldata = "<networkadapter>";
 
             string timenow = DateTime.Now.ToString("yyyy'-'MM'-'dd' 'HH':'mm':'ss");
 
@@ -931,7 +931,7 @@ namespace LandeLix
                     }
                     xmldata = xmldata + "<group>" +
                 "<na_nic></na_nic>" +
-                "<na_ip>192.168.1.67</na_ip>" +
+                "<na_ip>" + ipad + "</na_ip>" +
                 "<na_subnet>255.255.255.0</na_subnet>" +
                 "<na_mac>" + na_mac + "</na_mac>" +
                  "<na_gateway></na_gateway>" +
@@ -1186,12 +1186,12 @@ namespace LandeLix
             return xmldata;
         }
         /// <summary>
-        /// Appends a &lt;physicalmemory&gt; element with one &lt;group&gt; per Win32_PhysicalMemory
-        /// instance, usually one per installed module, and returns the extended xmldata.
+        /// Builds a &lt;physicalmemory&gt; element with one &lt;group&gt; per Win32_PhysicalMemory
+        /// instance, usually one per installed module, and returns it.
         /// </summary>
-        public static string PhysicalMemory(string domain_value, string item_staff_data, DateTime dt, string userurl, string user, string pass, string MACAddress, string HostName, string xmldata)
+        public static string PhysicalMemory()
         {
-            xmldata = xmldata + "<physicalmemory>";
+            string xmldata = "<physicalmemory>";
 
             string timenow = DateTime.Now.ToString("yyyy'-'MM'-'dd' 'HH':'mm':'ss");
 
@@ -1358,12 +1358,12 @@ namespace LandeLix
             return xmldata;
         }
         /// <summary>
-        /// Appends a &lt;bios&gt; element with one &lt;group&gt; per Win32_BIOS instance and
-        /// returns the extended xmldata. There is normally one instance.
+        /// Builds a &lt;bios&gt; element with one &lt;group&gt; per Win32_BIOS instance and
+        /// returns it. There is normally one instance.
         /// </summary>
-        public static string BIOS(string domain_value, string item_staff_data, DateTime dt, string userurl, string user, string pass, string MACAddress, string HostName, string xmldata)
+        public static string BIOS()
         {
-            xmldata = xmldata + "<bios>";
+            string xmldata = "<bios>";
 
             string timenow = DateTime.Now.ToString("yyyy'-'MM'-'dd' 'HH':'mm':'ss");
 
@@ -1498,13 +1498,13 @@ namespace LandeLix
             return xmldata;
         }
         /// <summary>
-        /// Appends a &lt;display&gt; element with one &lt;group&gt; per Win32_DesktopMonitor
-        /// instance and returns the extended xmldata. The class can list fewer or more monitors
+        /// Builds a &lt;display&gt; element with one &lt;group&gt; per Win32_DesktopMonitor
+        /// instance and returns it. The class can list fewer or more monitors
         /// than are physically attached.
         /// </summary>
-        public static string DesktopMonitor(string domain_value, string item_staff_data, DateTime dt, string userurl, string user, string pass, string MACAddress, string xmldata)
+        public static string DesktopMonitor()
         {
-            xmldata = xmldata + "<display>";
+            string xmldata = "<display>";
 
             string timenow = DateTime.Now.ToString("yyyy'-'MM'-'dd' 'HH':'mm':'ss");
             // These are shared across monitors and never reset, so a monitor without
