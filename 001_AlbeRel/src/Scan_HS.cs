@@ -35,6 +35,9 @@ namespace AlbeRel
         private Label model;
         private Label ip;
         private Label device;
+        private MenuStrip menuStrip1;
+        private ToolStripMenuItem settingToolStripMenuItem;
+        private ToolStripMenuItem logoutToolStripMenuItem;
 
         private string CurrentFolder = AppDomain.CurrentDomain.BaseDirectory;
         
@@ -102,7 +105,7 @@ namespace AlbeRel
             login n = new login();
             n.Create_file(user, pass, userurl, autoLogin,"","");
             Hide();
-            VHD_Assets dd = new VHD_Assets(user, pass, userurl, item_domain_data, reg_key);
+            Scan_HS dd = new Scan_HS(user, pass, userurl, item_domain_data, reg_key);
             dd.Hide();
 
             s.Show();
@@ -686,7 +689,7 @@ public void scan_Click(object sender, EventArgs e)
                 var splitcharosfromserver = WindowsIdentity.GetCurrent().Name.ToString().Split('\\');
                 for (int i = 0; i < splitcharosfromserver.Length; i++)
                 {
-                    Console.WriteLine(splitcharosfromserver[1]);
+                    Console.WriteLine(splitcharosfromserver[i]);
                 }
                 String pcuser = "";
                 pcuser = getUsername().TrimEnd(new char[] { ',' });
@@ -971,7 +974,11 @@ public void scan_Click(object sender, EventArgs e)
             this.model = new System.Windows.Forms.Label();
             this.ip = new System.Windows.Forms.Label();
             this.device = new System.Windows.Forms.Label();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.settingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.logoutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.groupBox1.SuspendLayout();
+            this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
             // openFileDialog1
@@ -1091,16 +1098,42 @@ public void scan_Click(object sender, EventArgs e)
             this.device.TabIndex = 12;
             this.device.Text = "Device";
             // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.settingToolStripMenuItem,
+            this.logoutToolStripMenuItem});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(582, 24);
+            this.menuStrip1.TabIndex = 9;
+            // 
+            // settingToolStripMenuItem
+            // 
+            this.settingToolStripMenuItem.Name = "settingToolStripMenuItem";
+            this.settingToolStripMenuItem.Size = new System.Drawing.Size(61, 20);
+            this.settingToolStripMenuItem.Text = "Setting";
+            this.settingToolStripMenuItem.Click += new System.EventHandler(this.settingToolStripMenuItem_Click);
+            // 
+            // logoutToolStripMenuItem
+            // 
+            this.logoutToolStripMenuItem.Name = "logoutToolStripMenuItem";
+            this.logoutToolStripMenuItem.Size = new System.Drawing.Size(59, 20);
+            this.logoutToolStripMenuItem.Text = "Logout";
+            this.logoutToolStripMenuItem.Click += new System.EventHandler(this.logoutToolStripMenuItem_Click);
+            // 
             // Scan_HS
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.LightSteelBlue;
             this.ClientSize = new System.Drawing.Size(582, 311);
+            this.Controls.Add(this.menuStrip1);
             this.Controls.Add(this.groupBox1);
             this.Font = new System.Drawing.Font("Verdana", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MainMenuStrip = this.menuStrip1;
             this.Name = "Scan_HS";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "VHD Agent Scan";
@@ -1108,7 +1141,10 @@ public void scan_Click(object sender, EventArgs e)
             this.Load += new System.EventHandler(this.AfterLogin_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
 
         }
     }
