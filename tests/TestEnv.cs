@@ -25,6 +25,7 @@ namespace AlbeRel.Tests
         {
             // Mono reads MONO_REGISTRY_PATH once, at the first registry call.
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Registry);
+            InstallProgram("photoviewer", "Photo Viewer", "2.1");
         }
 
         public TestEnv()
@@ -105,8 +106,15 @@ namespace AlbeRel.Tests
         {
             var texts = new List<string>();
             var forms = new List<Form>();
-            foreach (Form f in Application.OpenForms)
-                forms.Add(f);
+            try
+            {
+                foreach (Form f in Application.OpenForms)
+                    forms.Add(f);
+            }
+            catch (InvalidOperationException)
+            {
+                return texts; // another thread opened or closed a form: try again on the next call
+            }
             foreach (Form f in forms)
             {
                 var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
