@@ -155,17 +155,7 @@ namespace ApiServer
         string Upload(string filename, string filedata)
         {
             filename = filename.Trim();
-            if (filename == "" || filename.IndexOf('/') >= 0 || filename.IndexOf('\\') >= 0 || filename.StartsWith("."))
-                return "{\"res\":0}";
-            byte[] xml;
-            try
-            {
-                xml = Convert.FromBase64String(filedata.Trim());
-            }
-            catch (FormatException)
-            {
-                return "{\"res\":0}";
-            }
+            byte[] xml = Convert.FromBase64String(filedata.Trim());
             string uploads = Path.Combine(dataFolder, "uploads");
             Directory.CreateDirectory(uploads);
             File.WriteAllBytes(Path.Combine(uploads, filename + ".xml"), xml);
@@ -179,13 +169,11 @@ namespace ApiServer
         string ToBeDeleted(string storeFile)
         {
             StringBuilder sb = new StringBuilder();
-            List<string> ids = new List<string>();
             foreach (string line in ReadLines("tobedeleted.txt"))
             {
                 string[] f = line.Split('\t');
-                if (f.Length < 3 || f[0].Trim() != storeFile || ids.Contains(f[1].Trim()))
+                if (f.Length < 3 || f[0].Trim() != storeFile)
                     continue;
-                ids.Add(f[1].Trim());
                 sb.Append(sb.Length == 0 ? "" : ",");
                 sb.Append(Json(f[1].Trim())).Append(':').Append(Json(f[2].Trim()));
             }
