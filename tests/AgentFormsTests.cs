@@ -53,6 +53,27 @@ namespace AlbeRel.Tests
         }
 
         [Fact]
+        public void ASavedLoginOpensTheScanWindowAtStartUntilLogout()
+        {
+            using (var env = new TestEnv())
+            {
+                new login().Create_file("admin", "secret", env.Url, "yes", "KEY-1", "corp");
+                var start = new LoginForm("0");
+                start.Show();
+                Application.DoEvents();
+                Assert.False(start.Visible);
+                var scan = Application.OpenForms.OfType<Scan_HS>().Single(f => f.Visible);
+                Assert.Equal("KEY-1", scan.reg_key);
+                scan.MainMenuStrip.Items["logoutToolStripMenuItem"].PerformClick();
+                var again = new LoginForm("0");
+                again.Show();
+                Application.DoEvents();
+                Assert.True(again.Visible);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is Scan_HS && f.Visible);
+            }
+        }
+
+        [Fact]
         public void SettingSavesTheHourAsDoWorkComparesIt()
         {
             using (new TestEnv())

@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
 namespace AlbeRel
@@ -10,6 +12,18 @@ namespace AlbeRel
         public LoginForm(string login_status)
         {
             InitializeComponent();
+            if (login_status == "0" && new FileInfo(Application.StartupPath + @"\Files\Credentials.dat").Exists)
+            {
+                Stream openFileStream = new FileStream(Application.StartupPath + @"\Files\Credentials.dat", FileMode.Open, FileAccess.Read);
+                login x = (login)new BinaryFormatter().Deserialize(openFileStream);
+                openFileStream.Close();
+                if (x.autologin == "yes")
+                {
+                    Scan_HS s = new Scan_HS(x.Uname, x.Pwd, x.site_Url, x.Domain, x.reg_key);
+                    s.Show();
+                    Shown += (sender, e) => Hide();
+                }
+            }
         }
 
         private void loginButton_Click(object sender, EventArgs e)
