@@ -19,11 +19,12 @@ namespace AlbeRel.Tests
         [Fact]
         public void NetworkAdapterCarriesTheAddressItIsGiven()
         {
-            TestEnv.Wmi(TestEnv.Desktop);
+            TestEnv.Wmi(TestEnv.Desktop + "<Win32_NetworkAdapter Name='WAN Miniport (IP)'/>");
             string xml = HardwareInfo.NetworkAdapter("10.1.2.3");
             Assert.StartsWith("<networkadapter><group>", xml);
             Assert.Contains("<na_ip>10.1.2.3</na_ip>", xml);
             Assert.Contains("<na_mac>B0:7B:25:1A:3C:4D</na_mac>", xml);
+            Assert.Contains("<na_mac></na_mac>", xml);
         }
 
         [Fact]

@@ -43,6 +43,11 @@ namespace AlbeRel.Tests
                 var scan = Open(env, "nobody", "KEY-1");
                 Assert.Equal("", Label(scan, "device1") + Label(scan, "ip2") + Label(scan, "model2") + Label(scan, "time2"));
                 Assert.Equal("0", scan.item_staff_data);
+
+                var offline = new Scan_HS("admin", "secret", "http://127.0.0.1:1/", "corp", "KEY-1");
+                offline.Show();
+                Assert.Equal("0", offline.item_staff_data);
+                Assert.Equal("http://127.0.0.1:1/", TestEnv.Read("Credentials_service.dat").site_Url);
             }
         }
 
@@ -67,8 +72,10 @@ namespace AlbeRel.Tests
                 Assert.Equal(store, TestEnv.Read("device_service.dat").storefilename);
 
                 File.Delete(upload);
+                TestEnv.Wmi(TestEnv.Desktop.Replace("/7XK2Q3/CN1296/", "7XK2Q3"));
                 Assert.Equal(new[] { "Scan Completed" }, TestEnv.ClosingMessageBoxes(() => scan.scan_Click(null, EventArgs.Empty)));
                 Assert.Equal(upload, Assert.Single(env.Uploads()));
+                Assert.Contains("<serial_key>7XK2Q3</serial_key>", File.ReadAllText(upload));
             }
         }
 

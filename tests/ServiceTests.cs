@@ -62,8 +62,10 @@ namespace AlbeRel.Tests
                 Tick(service);
                 Assert.Empty(env.Uploads());
                 File.WriteAllText(Path.Combine(env.Data, "requests.txt"), "PC-7133\n");
+                TestEnv.Wmi(TestEnv.Desktop.Replace("/7XK2Q3/CN1296/", "7XK2Q3"));
                 Tick(service);
                 Assert.Equal("PC-7133.xml", Path.GetFileName(Assert.Single(env.Uploads())));
+                Assert.Contains("<serial_key>7XK2Q3</serial_key>", File.ReadAllText(env.Uploads()[0]));
                 Assert.Equal("", File.ReadAllText(Path.Combine(env.Data, "requests.txt")).Trim());
             }
         }

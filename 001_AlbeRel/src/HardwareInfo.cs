@@ -22,6 +22,8 @@ namespace AlbeRel
             {
                 hDDSerialNo = hDDSerialNo + Convert.ToString(obj["VolumeSerialNumber"]);
             }
+            managementObjectCollection.Dispose();
+            managementClass.Dispose();
             return hDDSerialNo;
         }
         /// <summary>
@@ -807,8 +809,8 @@ namespace AlbeRel
 
             string timenow = DateTime.Now.ToString("yyyy'-'MM'-'dd' 'HH':'mm':'ss");
 
-            // These are shared across adapters and never reset. An adapter without a MACAddress,
-            // which is common for virtual ones, repeats the previous adapter's MAC.
+            // These are reset for each adapter, so one without a MACAddress, which is common for
+            // virtual ones, reports none rather than the previous adapter's MAC.
             string na_desp = "";
             string na_mfg = "";
             string na_adaptype = "";
@@ -824,6 +826,7 @@ namespace AlbeRel
                 string mgtObjectName = string.Empty;
                 foreach (ManagementObject mgtObject in networkadapter)
                 {
+                    na_desp = na_mfg = na_adaptype = na_servicename = na_mac = "";
 
 
                     try

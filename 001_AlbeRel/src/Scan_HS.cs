@@ -161,17 +161,24 @@ namespace AlbeRel
 
                 Urlclass url1 = new Urlclass();
                 string urls = url1.urlConstruct(userurl, user, pass, paramsd);
-                string data = Convert.ToString(new WebClient().DownloadString(urls));
-                if (data == "Invalid login details")
+                try
                 {
-                    String staffId1 = "0";
-                    item_staff_data = staffId1;
+                    string data = Convert.ToString(new WebClient().DownloadString(urls));
+                    if (data == "Invalid login details")
+                    {
+                        String staffId1 = "0";
+                        item_staff_data = staffId1;
+                    }
+                    else
+                    {
+                        var serializers = new JavaScriptSerializer();
+                        dynamic values = serializers.Deserialize<dynamic>(data);
+                        this.item_staff_data = values["data"]["staff_id"].ToString();
+                    }
                 }
-                else
+                catch (Exception)
                 {
-                    var serializers = new JavaScriptSerializer();
-                    dynamic values = serializers.Deserialize<dynamic>(data);
-                    this.item_staff_data = values["data"]["staff_id"].ToString();
+                    item_staff_data = "0";
                 }
             }
             else
@@ -302,9 +309,9 @@ namespace AlbeRel
                         var serial = info.GetPropertyValue("SerialNumber").ToString().Split('/');
                         for (int i = 0; i < serial.Length; i++)
                         {
-                            Console.WriteLine(serial[1]);
+                            Console.WriteLine(serial[i]);
                         }
-                        serial_key = serial[1];
+                        serial_key = serial[serial.Length > 1 ? 1 : 0];
                     }
                     catch (Exception e12)
                     {
@@ -707,9 +714,9 @@ public void scan_Click(object sender, EventArgs e)
                         var serial = info.GetPropertyValue("SerialNumber").ToString().Split('/');
                         for (int i = 0; i < serial.Length; i++)
                         {
-                            Console.WriteLine(serial[1]);
+                            Console.WriteLine(serial[i]);
                         }
-                        serial_key = serial[1];
+                        serial_key = serial[serial.Length > 1 ? 1 : 0];
                     }
                     catch (Exception e12)
                     {
@@ -773,7 +780,7 @@ public void scan_Click(object sender, EventArgs e)
                     
                     BinaryFormatter bf = new BinaryFormatter();
                     Stream openFileStream = new FileStream(Application.StartupPath + @"\Files\device.dat", FileMode.Open, FileAccess.Read);
-                    y = (login)bf.Deserialize(openFileStream);
+                    try { y = (login)bf.Deserialize(openFileStream); } finally { openFileStream.Close(); }
                     if (y.storefilename != "")
                     {
                         filen = y.storefilename;
@@ -783,7 +790,6 @@ public void scan_Click(object sender, EventArgs e)
                         });
 
 
-                        openFileStream.Close();
                     }
                 }
                 else
@@ -794,7 +800,7 @@ public void scan_Click(object sender, EventArgs e)
 
                     filen = hostName + unixTimestamp.ToString();
 
-                    File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + filen + ".xml", "ELSEEEExmldata==" + xmldata);
+                    File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + filen + ".xml", xmldata);
                     y.Create_device_file(hostName, ip2.Text, model2.Text, time2.Text, filen);
                     y.Create_device_file_service(hostName, ip2.Text, model2.Text, time2.Text, filen);
                 }
@@ -840,6 +846,7 @@ public void scan_Click(object sender, EventArgs e)
             }
             catch (Exception error)
             {
+                scan.Text = "Scan";
                 MessageBox.Show(""+error);
             }
            
@@ -848,7 +855,7 @@ public void scan_Click(object sender, EventArgs e)
         public string postXMLData(string destinationUrl, string requestXml)
         {
             HttpWebRequest request = WebRequest.Create(destinationUrl) as HttpWebRequest;
-            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(requestXml);
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(requestXml);
             request.ContentType = "text/xml; encoding='utf-8'";
             request.ContentLength = bytes.Length;
             request.Method = "POST";
@@ -861,8 +868,11 @@ public void scan_Click(object sender, EventArgs e)
             {
                 StreamReader responseStream = new StreamReader(response.GetResponseStream());
                 string responseStr = responseStream.ReadToEnd();
+                responseStream.Close();
+                response.Close();
                 return responseStr;
             }
+            response.Close();
             return null;
         }
         public string post_data_api(string userurl, string postData)

@@ -55,13 +55,15 @@ namespace System.Management
         public void Dispose() { }
     }
 
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         private readonly string className;
 
         public ManagementClass(string className) { this.className = className; }
 
         public ManagementObjectCollection GetInstances() { return Machine.Instances(className); }
+
+        public void Dispose() { }
     }
 
     public class ManagementObjectCollection : IEnumerable, IDisposable
