@@ -24,13 +24,18 @@ namespace AlbeRel.Tests
             return service;
         }
 
-        /// <summary>One tick as the timer gives it; waits for the work, closing its message boxes.</summary>
-        static List<string> Tick(Service service)
+        /// <summary>One tick as the timer gives it; returns the work it started.</summary>
+        static Thread Begin(Service service)
         {
             typeof(Service).GetMethod("timer_Tick", Private).Invoke(service, new object[] { null, EventArgs.Empty });
-            var timers = (System.Timers.Timer)typeof(Service).GetField("timers", Private).GetValue(service);
-            timers.Stop();
-            var work = (Thread)typeof(Service).GetField("processThread", Private).GetValue(service);
+            ((System.Timers.Timer)typeof(Service).GetField("timers", Private).GetValue(service)).Stop();
+            return (Thread)typeof(Service).GetField("processThread", Private).GetValue(service);
+        }
+
+        /// <summary>One tick; waits for the work, closing its message boxes.</summary>
+        static List<string> Tick(Service service)
+        {
+            var work = Begin(service);
             var texts = new List<string>();
             while (!work.Join(200))
                 texts.AddRange(TestEnv.CloseMessageBoxes());
@@ -78,9 +83,30 @@ namespace AlbeRel.Tests
                 var service = Start(env);
                 new login().Create_device_file_service("PC-7", "127.0.0.1", "OptiPlex", "", "PC-7133");
                 File.WriteAllText(Path.Combine(env.Data, "tobedeleted.txt"), "PC-7133\t41\tOld Viewer\nPC-7133\t42\tToolbar\nPC-9\t43\tOther\n");
-                var texts = Tick(service);
-                Assert.Equal(new[] { "Deleted Old Viewer Software", "Deleted Toolbar Software" }, texts);
+                Assert.True(Begin(service).Join(10000));
                 Assert.Equal("PC-9\t43\tOther", File.ReadAllText(Path.Combine(env.Data, "tobedeleted.txt")).Trim());
+                var texts = new List<string>();
+                for (int i = 0; i < 50 && texts.Count < 2; i++, Thread.Sleep(200))
+                    texts.AddRange(TestEnv.CloseMessageBoxes());
+                texts.Sort();
+                Assert.Equal(new[] { "Deleted Old Viewer Software", "Deleted Toolbar Software" }, texts);
+            }
+        }
+
+        [Fact]
+        public void ATickWhileTheLastWorkRunsStartsNoOther()
+        {
+            using (var env = new TestEnv())
+            {
+                var service = Start(env);
+                new login().Create_device_file_service("PC-7", "127.0.0.1", "OptiPlex", "", "PC-7133");
+                Thread first;
+                lock (typeof(ApiServer.Server).GetField("fileLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+                {
+                    first = Begin(service);
+                    Assert.Same(first, Begin(service));
+                }
+                first.Join();
             }
         }
     }

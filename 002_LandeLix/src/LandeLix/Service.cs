@@ -68,7 +68,8 @@ namespace LandeLix
 
         private void timer_Tick(System.Object sender, System.EventArgs e)
         {
-          
+                if (processThread != null && processThread.IsAlive)
+                    return;
                 timers.Stop();
 
                 File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory+"time_tick.txt", "in");        
@@ -98,7 +99,7 @@ namespace LandeLix
                     String site_url = "";
                     String domain = "";
                     String registrationkey = "";
-                    l = (AlbeRel.login)b.Deserialize(fi);
+                    try { l = (AlbeRel.login)b.Deserialize(fi); } finally { fi.Close(); }
                     username = l.Uname;
                     password = l.Pwd;
                     site_url = l.site_Url;
@@ -118,15 +119,13 @@ namespace LandeLix
                     {
                         domain = "";
                     }
-                    fi.Close();
 
                     FileInfo f1 = new FileInfo(Application.StartupPath + "\\Files\\schedule.dat");
                     if (f1.Exists)
                     {
                         File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "fileexists.txt", "curr==" + arrDatetime[0]);
                         FileStream fia = new FileStream(Application.StartupPath + "\\Files\\schedule.dat", FileMode.Open, FileAccess.Read);
-                        l = (AlbeRel.login)b.Deserialize(fia);
-                        fia.Close();
+                        try { l = (AlbeRel.login)b.Deserialize(fia); } finally { fia.Close(); }
                         string date = DateTime.Now.ToString("M/d/yyyy");
                         if (l.schedule_time == arrDatetime[0] && date != l.date_flag)
                         {
@@ -199,7 +198,7 @@ namespace LandeLix
                                     string down_data_changestatus = Convert.ToString(new WebClient().DownloadString(url_removeassets));
                                     if (down_data_changestatus == "Success")
                                     {
-                                        MessageBox.Show("Deleted " + software + " Software");
+                                        new Thread(() => MessageBox.Show("Deleted " + software + " Software", "", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification)) { IsBackground = true }.Start();
                                     }
                                 }
                             }
