@@ -77,10 +77,10 @@ namespace AlbeRel
             using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_USBController"))
             {
 
-                ManagementObjectCollection processors = searcher.Get();
+                ManagementObjectCollection usbcontroller = searcher.Get();
 
                 string mgtObjectName = string.Empty;
-                foreach (ManagementObject mgtObject in processors)
+                foreach (ManagementObject mgtObject in usbcontroller)
                 {
 
 
@@ -202,7 +202,7 @@ namespace AlbeRel
 
                 // The result collection is disposed explicitly. The using block only covers the
                 // searcher.
-                processors.Dispose();
+                usbcontroller.Dispose();
             }
             return xmldata;
         }
@@ -234,10 +234,10 @@ namespace AlbeRel
             using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive"))
             {
 
-                ManagementObjectCollection processors = searcher.Get();
+                ManagementObjectCollection diskdrive = searcher.Get();
 
                 string mgtObjectName = string.Empty;
-                foreach (ManagementObject mgtObject in processors)
+                foreach (ManagementObject mgtObject in diskdrive)
                 {
 
 
@@ -395,7 +395,7 @@ namespace AlbeRel
                 xmldata = xmldata + "</harddisk>";
 
 
-                processors.Dispose();
+                diskdrive.Dispose();
 
             }
             return xmldata;
@@ -1092,10 +1092,10 @@ namespace AlbeRel
             using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Battery"))
             {
 
-                ManagementObjectCollection processors = searcher.Get();
+                ManagementObjectCollection battery = searcher.Get();
 
                 string mgtObjectName = string.Empty;
-                foreach (ManagementObject mgtObject in processors)
+                foreach (ManagementObject mgtObject in battery)
                 {
 
 
@@ -1184,7 +1184,7 @@ namespace AlbeRel
                 xmldata = xmldata + "</battery>";
 
 
-                processors.Dispose();
+                battery.Dispose();
             }
             return xmldata;
         }
@@ -1201,19 +1201,19 @@ namespace AlbeRel
             // These are shared across memory modules and never reset. An empty slot or a module
             // without a serial or part number repeats the previous module's value.
             string pm_name = "";
-            string pm_pratnumber = "";
+            string pm_partnumber = "";
             string pm_serialnumber = "";
-            string pm_class = "";
+            string pm_speed = "";
             string pm_attr = "";
 
 
             using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMemory"))
             {
 
-                ManagementObjectCollection processors = searcher.Get();
+                ManagementObjectCollection physicalmemory = searcher.Get();
 
                 string mgtObjectName = string.Empty;
-                foreach (ManagementObject mgtObject in processors)
+                foreach (ManagementObject mgtObject in physicalmemory)
                 {
 
 
@@ -1301,11 +1301,11 @@ namespace AlbeRel
                             {
                                 if (p.Value.ToString() != "")
                                 {
-                                    pm_pratnumber = p.Value.ToString();
+                                    pm_partnumber = p.Value.ToString();
                                 }
                                 else
                                 {
-                                    pm_pratnumber = "";
+                                    pm_partnumber = "";
                                 }
                             }
                             // Attributes is a numeric value written as its decimal text.
@@ -1321,16 +1321,15 @@ namespace AlbeRel
                                 }
 
                             }
-                            // Speed is stored in pm_class and written into pm_speed.
                             if (p.Name == "Speed")
                             {
                                 if (p.Value.ToString() != "")
                                 {
-                                    pm_class = p.Value.ToString();
+                                    pm_speed = p.Value.ToString();
                                 }
                                 else
                                 {
-                                    pm_class = "";
+                                    pm_speed = "";
                                 }
                             }
                             if (p.Name == "BankLabel")
@@ -1347,8 +1346,8 @@ namespace AlbeRel
                     xmldata = xmldata + "<group>" +
                                 "<pm_name>" + pm_name + "</pm_name>" +
                                 "<pm_serialnum>" + pm_serialnumber + "</pm_serialnum>" +
-                                "<pm_partnum>" + pm_pratnumber + "</pm_partnum>" +
-                                "<pm_speed>" + pm_class + "</pm_speed>" +
+                                "<pm_partnum>" + pm_partnumber + "</pm_partnum>" +
+                                "<pm_speed>" + pm_speed + "</pm_speed>" +
                                 "<pm_attr>" + pm_attr + "</pm_attr>" +
                                 "</group>";
 
@@ -1356,7 +1355,7 @@ namespace AlbeRel
                 xmldata = xmldata + "</physicalmemory>";
 
 
-                processors.Dispose();
+                physicalmemory.Dispose();
             }
             return xmldata;
         }
@@ -1370,20 +1369,20 @@ namespace AlbeRel
 
             string timenow = DateTime.Now.ToString("yyyy'-'MM'-'dd' 'HH':'mm':'ss");
 
-            string pm_name = "";
-            string pm_description = "";
-            string pm_manufacturer = "";
-            string pm_serialnumber = "";
-            string pm_status = "";
+            string bios_name = "";
+            string bios_description = "";
+            string bios_manufacturer = "";
+            string bios_serialnumber = "";
+            string bios_status = "";
 
 
             using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_BIOS"))
             {
 
-                ManagementObjectCollection processors = searcher.Get();
+                ManagementObjectCollection bios = searcher.Get();
 
                 string mgtObjectName = string.Empty;
-                foreach (ManagementObject mgtObject in processors)
+                foreach (ManagementObject mgtObject in bios)
                 {
 
 
@@ -1437,15 +1436,15 @@ namespace AlbeRel
 
                             if (p.Name == "Name")
                             {
-                                pm_name = p.Value.ToString();
+                                bios_name = p.Value.ToString();
                             }
                             if (p.Name == "Description")
                             {
-                                pm_description = p.Value.ToString();
+                                bios_description = p.Value.ToString();
                             }
                             if (p.Name == "Manufacturer")
                             {
-                                pm_manufacturer = p.Value.ToString();
+                                bios_manufacturer = p.Value.ToString();
                             }
                             if (p.Name == "SystemName")
                             {
@@ -1460,22 +1459,22 @@ namespace AlbeRel
                             {
                                 if (p.Value.ToString() != "")
                                 {
-                                    pm_serialnumber = p.Value.ToString();
+                                    bios_serialnumber = p.Value.ToString();
                                 }
                                 else
                                 {
-                                    pm_serialnumber = "";
+                                    bios_serialnumber = "";
                                 }
                             }
                             if (p.Name == "Status")
                             {
                                 if (p.Value.ToString() != "")
                                 {
-                                    pm_status = p.Value.ToString();
+                                    bios_status = p.Value.ToString();
                                 }
                                 else
                                 {
-                                    pm_status = "";
+                                    bios_status = "";
                                 }
 
                             }
@@ -1485,18 +1484,18 @@ namespace AlbeRel
 
                     }
                     xmldata = xmldata + "<group>" +
-                                "<bios_name>" + pm_name + "</bios_name>" +
-                                "<bios_manufac>" + pm_manufacturer + "</bios_manufac>" +
-                                "<bios_srn>" + pm_serialnumber + "</bios_srn>" +
-                                "<bios_info>" + pm_description + "</bios_info>" +
-                                "<bios_status>" + pm_status + "</bios_status>" +
+                                "<bios_name>" + bios_name + "</bios_name>" +
+                                "<bios_manufac>" + bios_manufacturer + "</bios_manufac>" +
+                                "<bios_srn>" + bios_serialnumber + "</bios_srn>" +
+                                "<bios_info>" + bios_description + "</bios_info>" +
+                                "<bios_status>" + bios_status + "</bios_status>" +
                                 "</group>";
 
                 }
                 xmldata = xmldata + "</bios>";
 
 
-                processors.Dispose();
+                bios.Dispose();
             }
             return xmldata;
         }
