@@ -43,7 +43,7 @@ namespace AlbeRel
                 string check_password = Scan_HS.encode(new string(("vhd" + pass + "dhv").Reverse().ToArray()));
                 string paramsd = "&vis_module=staff&vis_operation=get_staff_api&vis_username=" + user + "&vis_integratepassword=" + check_password + "&vis_encode=json";
                 Urlclass url1 = new Urlclass();
-                string data = Convert.ToString(new WebClient().DownloadString(url1.urlConstruct(userurl, user, pass, paramsd)));
+                string data = new WebClient().DownloadString(url1.urlConstruct(userurl, user, pass, paramsd));
                 if (data == "Invalid login details")
                 {
                     MessageBox.Show("Invalid login details");

@@ -149,11 +149,11 @@ namespace AlbeRel
                 string check_password = "";
                 string password_value = "";
                 int stringLen = 0;
-                string sreve = "vhd" + pass + "dhv";
-                stringLen = sreve.Length - 1;
+                string to_reverse = "vhd" + pass + "dhv";
+                stringLen = to_reverse.Length - 1;
                 for (int i = stringLen; i >= 0; i--)
                 {
-                    password_value += sreve[i];
+                    password_value += to_reverse[i];
                 }
                 Console.WriteLine("Reverse word is {0}", password_value);
                 check_password = encode(password_value);
@@ -163,11 +163,10 @@ namespace AlbeRel
                 string urls = url1.urlConstruct(userurl, user, pass, paramsd);
                 try
                 {
-                    string data = Convert.ToString(new WebClient().DownloadString(urls));
+                    string data = new WebClient().DownloadString(urls);
                     if (data == "Invalid login details")
                     {
-                        String staffId1 = "0";
-                        item_staff_data = staffId1;
+                        item_staff_data = "0";
                     }
                     else
                     {
@@ -183,8 +182,7 @@ namespace AlbeRel
             }
             else
             {
-                string staffId1 = "0";
-                item_staff_data = staffId1;
+                item_staff_data = "0";
             }
             
             if (new FileInfo(Application.StartupPath + @"\Files\Credentials.dat").Exists)
@@ -260,11 +258,11 @@ namespace AlbeRel
                     string check_password = "";
                     string password_value = "";
                     int stringLen = 0;
-                    string sreve = "vhd" + pass + "dhv";
-                    stringLen = sreve.Length - 1;
+                    string to_reverse = "vhd" + pass + "dhv";
+                    stringLen = to_reverse.Length - 1;
                     for (int i = stringLen; i >= 0; i--)
                     {
-                        password_value += sreve[i];
+                        password_value += to_reverse[i];
                     }
                     Console.WriteLine("Reverse word is {0}", password_value);
                     check_password = encode(password_value);
@@ -275,11 +273,10 @@ namespace AlbeRel
 
 
                     string urlsstaffdetails = url2.urlConstruct(userurl, user, pass, paramsd);
-                    string data = Convert.ToString(new WebClient().DownloadString(urlsstaffdetails));
+                    string data = new WebClient().DownloadString(urlsstaffdetails);
                     if(data== "Invalid login details")
                     {
-                        String staffId1 = "0";
-                        item_staff_data = staffId1;
+                        item_staff_data = "0";
                     }
                     else
                     {
@@ -290,8 +287,7 @@ namespace AlbeRel
                 }
                 else
                 {
-                    String staffId1 = "0";
-                    item_staff_data = staffId1;
+                    item_staff_data = "0";
                 }
                 String pcuser = "";
                 pcuser = getUsername().TrimEnd(new char[] { ',' });
@@ -313,7 +309,7 @@ namespace AlbeRel
                         }
                         serial_key = serial[serial.Length > 1 ? 1 : 0];
                     }
-                    catch (Exception e12)
+                    catch (Exception)
                     {
 
                     }
@@ -388,9 +384,9 @@ namespace AlbeRel
                     File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "newfile.txt", "filen==");
                     
                     var now = DateTime.Now;
-                    var unixTimestamp = now.ToFileTime();
+                    var fileTime = now.ToFileTime();
 
-                    filen = hostName + unixTimestamp.ToString();
+                    filen = hostName + fileTime.ToString();
                     
                     File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + filen + ".xml", xmldata);
                     y.Create_device_file(hostName, ipad, model, Time_Date, filen);
@@ -466,7 +462,7 @@ namespace AlbeRel
                 foreach (ManagementBaseObject managementBaseObject in managementObjectSearcher.Get())
                 {
 
-                    username = ((ManagementObject)managementBaseObject)["UserName"].ToString();
+                    username = managementBaseObject["UserName"].ToString();
 
                 }
 
@@ -475,7 +471,7 @@ namespace AlbeRel
                 username = st[st.Length - 1];
 
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 username = "SYSTEM";
 
@@ -509,7 +505,7 @@ namespace AlbeRel
                                 object sizeObj = sk.GetValue("EstimatedSize");
                                 object version = sk.GetValue("DisplayVersion");
                                 object publisher = sk.GetValue("Publisher");
-                                string fdlBytes = "";
+                                string install_date = "";
                                 if (sk.GetValue("InstallDate") != null)
                                 {
                                     string install_date1 = sk.GetValue("InstallDate").ToString();
@@ -517,7 +513,7 @@ namespace AlbeRel
                                     string mon1 = install_date1.Substring(4, 2);
 
                                     string day1 = install_date1.Substring(6, 2);
-                                    fdlBytes = year1 + "-" + mon1 + "-" + day1;
+                                    install_date = year1 + "-" + mon1 + "-" + day1;
                                 }
 
                                 object Locpath = sk.GetValue("InstallLocation");
@@ -531,12 +527,12 @@ namespace AlbeRel
                                     pLoc = Locpath.ToString().Replace(@"\", "/");
                                 }
                                 String displayVersion = "";
-                                displayVersion = DisplayVersion != null ? "" + DisplayVersion.ToString() +"" : null;
+                                displayVersion = DisplayVersion != null ? DisplayVersion.ToString() : null;
 
                                if (DisplayName != "" ) {
 
-                                    xmldatasoft = xmldatasoft + "<group><soft_name>" + DisplayName + "</soft_name><soft_description>" + DisplayName + "</soft_description><license_expiry></license_expiry><install_date>" + fdlBytes.ToString() + "</install_date><license_type></license_type><install_path>" + pLoc + "</install_path><license_key></license_key><soft_cost></soft_cost><version>" + displayVersion + "</version><soft_type></soft_type><soft_cate></soft_cate><soft_manufacturer>" + publisher + "</soft_manufacturer></group>";
-                                    val64 = val64 + "<group><soft_name>" + DisplayName + "</soft_name><soft_description>" + DisplayName + "</soft_description><license_expiry></license_expiry><install_date>" + fdlBytes.ToString() + "</install_date><license_type></license_type><install_path>" + pLoc + "</install_path><license_key></license_key><soft_cost></soft_cost><version>" + displayVersion + "</version><soft_type></soft_type><soft_cate></soft_cate><soft_manufacturer>" + publisher + "</soft_manufacturer></group>";
+                                    xmldatasoft = xmldatasoft + "<group><soft_name>" + DisplayName + "</soft_name><soft_description>" + DisplayName + "</soft_description><license_expiry></license_expiry><install_date>" + install_date + "</install_date><license_type></license_type><install_path>" + pLoc + "</install_path><license_key></license_key><soft_cost></soft_cost><version>" + displayVersion + "</version><soft_type></soft_type><soft_cate></soft_cate><soft_manufacturer>" + publisher + "</soft_manufacturer></group>";
+                                    val64 = val64 + "<group><soft_name>" + DisplayName + "</soft_name><soft_description>" + DisplayName + "</soft_description><license_expiry></license_expiry><install_date>" + install_date + "</install_date><license_type></license_type><install_path>" + pLoc + "</install_path><license_key></license_key><soft_cost></soft_cost><version>" + displayVersion + "</version><soft_type></soft_type><soft_cate></soft_cate><soft_manufacturer>" + publisher + "</soft_manufacturer></group>";
                                 }
 
 
@@ -576,7 +572,7 @@ namespace AlbeRel
                                 object sizeObj = sk.GetValue("EstimatedSize");
                                 object version = sk.GetValue("DisplayVersion");
                                 object publisher = sk.GetValue("Publisher");
-                                string fdlBytes = "";
+                                string install_date = "";
                                 if (sk.GetValue("InstallDate") != null)
                                 {
                                     string install_date1 = sk.GetValue("InstallDate").ToString();
@@ -584,7 +580,7 @@ namespace AlbeRel
                                     string mon1 = install_date1.Substring(4, 2);
 
                                     string day1 = install_date1.Substring(6, 2);
-                                    fdlBytes = year1 + "-" + mon1 + "-" + day1;
+                                    install_date = year1 + "-" + mon1 + "-" + day1;
                                 }
 
                                 object Locpath = sk.GetValue("InstallLocation");
@@ -598,11 +594,11 @@ namespace AlbeRel
                                     pLoc = Locpath.ToString().Replace(@"\", "/");
                                 }
                                 String displayVersion = "";
-                                displayVersion =   DisplayVersion != null ? "" + DisplayVersion.ToString() + "" : null;
+                                displayVersion =   DisplayVersion != null ? DisplayVersion.ToString() : null;
 
                                     if (DisplayName != "" )
                                     {
-                                        xmldatasoft = xmldatasoft + "<group><soft_name>" + DisplayName + "</soft_name><soft_description>" + DisplayName + "</soft_description><license_expiry></license_expiry><install_date>" + fdlBytes.ToString() + "</install_date><license_type></license_type><install_path>" + pLoc + "</install_path><license_key></license_key><soft_cost></soft_cost><version>" + displayVersion + "</version><soft_type></soft_type><soft_cate></soft_cate><soft_manufacturer>" + publisher + "</soft_manufacturer></group>";
+                                        xmldatasoft = xmldatasoft + "<group><soft_name>" + DisplayName + "</soft_name><soft_description>" + DisplayName + "</soft_description><license_expiry></license_expiry><install_date>" + install_date + "</install_date><license_type></license_type><install_path>" + pLoc + "</install_path><license_key></license_key><soft_cost></soft_cost><version>" + displayVersion + "</version><soft_type></soft_type><soft_cate></soft_cate><soft_manufacturer>" + publisher + "</soft_manufacturer></group>";
                                        
                                    }
 
@@ -693,10 +689,10 @@ public void scan_Click(object sender, EventArgs e)
                     domain_value = x.Domain;
                     openFileStream.Close();
                 }
-                var splitcharosfromserver = WindowsIdentity.GetCurrent().Name.ToString().Split('\\');
-                for (int i = 0; i < splitcharosfromserver.Length; i++)
+                var identity_parts = WindowsIdentity.GetCurrent().Name.Split('\\');
+                for (int i = 0; i < identity_parts.Length; i++)
                 {
-                    Console.WriteLine(splitcharosfromserver[i]);
+                    Console.WriteLine(identity_parts[i]);
                 }
                 String pcuser = "";
                 pcuser = getUsername().TrimEnd(new char[] { ',' });
@@ -718,20 +714,20 @@ public void scan_Click(object sender, EventArgs e)
                         }
                         serial_key = serial[serial.Length > 1 ? 1 : 0];
                     }
-                    catch (Exception e12)
+                    catch (Exception)
                     {
 
                     }
                 }
 
 
-                string manfacturer="" ,Modelname="";
+                string manufacturer="" ,Modelname="";
                 ManagementObjectSearcher MOS =
                  new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystem");
 
                 foreach (ManagementObject mj in MOS.Get())
                 {
-                    manfacturer = mj["Manufacturer"].ToString();
+                    manufacturer = mj["Manufacturer"].ToString();
                     Modelname = mj["Model"].ToString();
                     model2.Text = Modelname;
                 }
@@ -753,7 +749,7 @@ public void scan_Click(object sender, EventArgs e)
                 xmldata = xmldata + "<vis_domain>" + domain_value + "</vis_domain><main_os>Windows</main_os><computer_type>" + laptop_type + "</computer_type><vis_staff_id>" + item_staff_data + "</vis_staff_id><vis_name>" + hostName + " " + macAddresses + "</vis_name><vis_description></vis_description>";
                 xmldata = xmldata + "<vis_usedby>" + item_staff_data + "</vis_usedby><vis_usedbytype>" + selected_stype + "</vis_usedbytype><vis_pcuser>" + pcuser + "</vis_pcuser><vis_managed_by></vis_managed_by><vis_impact_id>1</vis_impact_id><vis_location_id></vis_location_id><vis_assigned_on></vis_assigned_on><audit_date></audit_date><hostname>" + hostName + "</hostname><model>" + Modelname + "</model>";
                 xmldata = xmldata + "<vendor></vendor><w_year></w_year><w_month></w_month><w_expiry></w_expiry><acqui_date>" + converted + "</acqui_date><asset_state>1</asset_state><asset_tag></asset_tag><serial_key>" + serial_key + "</serial_key><cost></cost><salvage></salvage><depreciation_type></depreciation_type>";
-                xmldata = xmldata + "<useful_life></useful_life><manufacturer>" + manfacturer + "</manufacturer><barcode></barcode><ip_addr>" + ipad + "</ip_addr><mac_addr>" + macAddresses + "</mac_addr><subnet_mask></subnet_mask><os>" + model + "</os><virtual_memory></virtual_memory><total_memory>" + RAM + "GB</total_memory><sp></sp><service_tag></service_tag>";
+                xmldata = xmldata + "<useful_life></useful_life><manufacturer>" + manufacturer + "</manufacturer><barcode></barcode><ip_addr>" + ipad + "</ip_addr><mac_addr>" + macAddresses + "</mac_addr><subnet_mask></subnet_mask><os>" + model + "</os><virtual_memory></virtual_memory><total_memory>" + RAM + "GB</total_memory><sp></sp><service_tag></service_tag>";
 
                 xmldata = xmldata + HardwareInfo.processor();
                 xmldata = xmldata+HardwareInfo.DiskdriveInfo();
@@ -796,9 +792,9 @@ public void scan_Click(object sender, EventArgs e)
                 {
                     
                     var now = DateTime.Now;
-                    var unixTimestamp = now.ToFileTime();
+                    var fileTime = now.ToFileTime();
 
-                    filen = hostName + unixTimestamp.ToString();
+                    filen = hostName + fileTime.ToString();
 
                     File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + filen + ".xml", xmldata);
                     y.Create_device_file(hostName, ip2.Text, model2.Text, time2.Text, filen);
@@ -908,7 +904,7 @@ public void scan_Click(object sender, EventArgs e)
             catch (Exception e)
             {
 
-                MessageBox.Show("Network error While uploading attachment " + e.Message.ToString());
+                MessageBox.Show("Network error While uploading attachment " + e.Message);
 
                 result = "false";
 
@@ -945,7 +941,7 @@ public void scan_Click(object sender, EventArgs e)
                 // Return false if not found
                 return false;
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 return false;
             }
