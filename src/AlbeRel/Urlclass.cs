@@ -11,11 +11,6 @@ namespace AlbeRel
         public string hosturl = "";
 
 
-        public Urlclass()
-        {
-            login lg = new login();
-        }
-       
         public string urlConstruct()
         {
             URL = hosturl;

@@ -132,18 +132,6 @@ namespace AlbeRel
             }
         }
 
-        public string messagee
-        {
-            get
-            {
-                return msg;
-            }
-            set
-            {
-                msg = value;
-            }
-        }
-
         public string date_flag
         {
             get
@@ -306,7 +294,7 @@ namespace AlbeRel
             }
         }
 
-        public void Create_schedule_file(string msg, int ttime, string setting_apply)
+        public void Create_schedule_file(string date_flag, int ttime, string setting_apply)
         {
             try
             {
@@ -318,7 +306,7 @@ namespace AlbeRel
                     StreamWriter objStreamWr = new StreamWriter(obj);
                     BinaryFormatter binaryWriter = new BinaryFormatter();
                     login file = new login();
-                    file.messagee = msg;
+                    file.date_flag = date_flag;
                     file.schedule_time = ttime.ToString("00");
                     file.setting_app = setting_apply;
                     binaryWriter.Serialize(obj, file);
@@ -331,7 +319,7 @@ namespace AlbeRel
                     StreamWriter streamWriter = new StreamWriter(fileStr);
                     BinaryFormatter strBinaryWriter = new BinaryFormatter();
                     login strFile = new login();
-                    strFile.messagee = msg;
+                    strFile.date_flag = date_flag;
                     strFile.schedule_time = ttime.ToString("00");
                     strFile.setting_app = setting_apply;
                     strBinaryWriter.Serialize(fileStr, strFile);

@@ -4,7 +4,6 @@ using System.ServiceProcess;
 using System.Timers;
 using System.Threading;
 using AlbeRel;
-using LandeLix;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Net;
@@ -42,7 +41,7 @@ namespace LandeLix
 
                 File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory+"OnStart.txt", "in");
                 string ComputerName = System.Net.Dns.GetHostName();
-                String mtaddress = HardwareInfo.GetMACAddress();
+                String macAddress = HardwareInfo.GetMACAddress();
                 DateTime dt = System.DateTime.Now;
 
                 string username = this.getUsername();
@@ -83,8 +82,8 @@ namespace LandeLix
         {
             try
             {
-                DateTime s1 = DateTime.Now;
-                string[] arrDatetime = s1.ToString("HH:mm").Split(':');
+                DateTime now = DateTime.Now;
+                string[] arrDatetime = now.ToString("HH:mm").Split(':');
                 File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "OnStart1.txt", arrDatetime[0]);
                 AlbeRel.login l = new AlbeRel.login();
                 BinaryFormatter b = new BinaryFormatter();
@@ -132,9 +131,8 @@ namespace LandeLix
                             File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "OnStart2.txt", "date=="+date+"pass="+l.date_flag);
                             Scan_HS s = new Scan_HS(username, password, site_url, domain, registrationkey);
                             s.call_scan(domain);
-                            string schedule_time = "";
                             int number = Convert.ToInt32(l.schedule_time);
-                            l.Create_schedule_file(date, number, schedule_time);
+                            l.Create_schedule_file(date, number, "");
                             File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "AfterScan.txt", "out");
                         }
                     }
@@ -156,7 +154,7 @@ namespace LandeLix
                             string url_checkrequest = m.urlregConstruct(site_url, registrationkey, "&vis_module=cmdb&vis_operation=check_scan_request&xmlfilename=" + storefilename + "&vis_domain_id=" + domain);
                             ServicePointManager.Expect100Continue = true;
                             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                            string htmlCode = Convert.ToString(new WebClient().DownloadString(url_checkrequest));
+                            string htmlCode = new WebClient().DownloadString(url_checkrequest);
                             if (htmlCode != "")
                             {
                                 System.Web.Script.Serialization.JavaScriptSerializer jsc = new System.Web.Script.Serialization.JavaScriptSerializer();
@@ -180,7 +178,7 @@ namespace LandeLix
                             string url_gettobedeleted = m.urlregConstruct(site_url, registrationkey, "&vis_module=cmdb&vis_operation=get_swtobedelete&vis_domain=" + domain + "&vis_xmlfilename=" + storefilename);
 
 
-                            string down_data1 = Convert.ToString(new WebClient().DownloadString(url_gettobedeleted));
+                            string down_data1 = new WebClient().DownloadString(url_gettobedeleted);
 
                             if (down_data1 != "")
                             {
@@ -190,12 +188,12 @@ namespace LandeLix
                                 Dictionary<string, object> dicassets_lst = (Dictionary<string, object>)dic["res"];
                                 foreach (string item in dicassets_lst.Keys)
                                 {
-                                    Console.Write(item.ToString());
+                                    Console.Write(item);
                                     Console.Write(dicassets_lst[item].ToString());
-                                    string identity_id = item.ToString();
+                                    string identity_id = item;
                                     string software = dicassets_lst[item].ToString();
                                     string url_removeassets = m.urlregConstruct(site_url, registrationkey, "&vis_module=cmdb&vis_operation=remove_assets&vis_assets_id=" + identity_id);
-                                    string down_data_changestatus = Convert.ToString(new WebClient().DownloadString(url_removeassets));
+                                    string down_data_changestatus = new WebClient().DownloadString(url_removeassets);
                                     if (down_data_changestatus == "Success")
                                     {
                                         new Thread(() => MessageBox.Show("Deleted " + software + " Software", "", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification)) { IsBackground = true }.Start();
